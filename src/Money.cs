@@ -156,8 +156,7 @@ namespace Лабораторная_9
         public static Money operator -(Money m1, Money m2)
         {
             Money temp = new Money();
-            temp.Rub = m1.Rub - m2.Rub;
-            temp.Kop = m1.Kop - m2.Kop;
+            temp.Kop = m1.Rub * 100 + m1.Kop - (m2.Rub * 100 + m2.Kop);
             return temp;
         }
         public static implicit operator int(Money m)

@@ -88,8 +88,7 @@ namespace Лабораторная_9
             Console.ReadLine();
 
             Console.WriteLine("Бинарное вычитание объекта m1 из m2 и создание нового объекта m3");
-            // Rubles and kopecks are subtracted separately, and each setter turns a negative part
-            // into 0.
+            // Both amounts are taken in kopecks; a result below zero prints "Ошибка!" and gives 0.
             Money m3 = m2 - m1;
             m3.Show();
 
