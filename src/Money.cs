@@ -78,8 +78,8 @@ namespace Лабораторная_9
         {
             Money temp = new Money();
             temp.kop = rub * 100 + kop - kopeks;
-            temp.rub = temp.kop / 100;
-            temp.kop %= 100;
+            temp.Rub = temp.kop / 100;
+            temp.Kop = temp.kop % 100;
             Console.WriteLine("{0} руб. {1} коп. - {2} коп. = {3} руб. {4} коп.", Rub, Kop, kopeks, temp.Rub, Math.Abs(temp.Kop));
             Rub = temp.Rub;
             Kop = Math.Abs(temp.Kop);
@@ -91,8 +91,8 @@ namespace Лабораторная_9
             int K = m.Rub;
             int Kt = m.Kop;
             m.kop = m.rub * 100 + m.kop - kopeks;
-            m.rub = m.kop / 100;
-            m.kop %= 100;
+            m.Rub = m.kop / 100;
+            m.Kop = m.kop % 100;
             Console.WriteLine("{0} руб. {1} коп. - {2} коп. = {3} руб. {4} коп.", K, Kt, kopeks, m.Rub, Math.Abs(m.Kop));
         }
         /// <summary>

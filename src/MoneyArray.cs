@@ -52,10 +52,12 @@ namespace Лабораторная_9
             {
                 Money temp = new Money();
                 Console.WriteLine("Введите количество рублей {0} элемента", i + 1);
-                // Convert.ToInt32 throws on non-numeric input; there is no retry here.
-                int rub = Convert.ToInt32(Console.ReadLine());
+                int rub, kop;
+                while (!int.TryParse(Console.ReadLine(), out rub))
+                    Console.WriteLine("Не удалось распознать число, попробуйте еще раз.");
                 Console.WriteLine("Введите количество копеек {0} элемента", i + 1);
-                int kop = Convert.ToInt32(Console.ReadLine());
+                while (!int.TryParse(Console.ReadLine(), out kop))
+                    Console.WriteLine("Не удалось распознать число, попробуйте еще раз.");
                 temp.Rub = rub;
                 temp.Kop = kop;
                 arr[i] = temp;

@@ -212,7 +212,7 @@ namespace Лабораторная_9
                 Console.Write("Введите количество элементов в массиве: ");
                 string input = Console.ReadLine();
                 // An int is read here so that the keyboard-filling constructor is chosen.
-                if (int.TryParse(input, out num) == true)
+                if (int.TryParse(input, out num) == true && num >= 0)
                 {
                     Console.WriteLine("Вы ввели число {0}", num);
                     break;

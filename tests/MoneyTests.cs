@@ -73,6 +73,11 @@ namespace Лабораторная_9
             Assert.Equal("4 руб. 70 коп. - 171 коп. = 2 руб. 99 коп.\n", Run(() => Money.SubstractStatic(m, 171)));
             Assert.Equal(count + 1, Money.GetCount());
             Assert.True(m.Equals(new Money(2, 99)));
+            Assert.Equal("Ошибка!\n2 руб. 99 коп. - 330 коп. = 0 руб. 0 коп.\n", Run(() => m.Substract(330)));
+            Assert.True(m.Equals(new Money(0, 0)));
+            m = new Money(1, 0);
+            Assert.Equal("Ошибка!\nОшибка!\n1 руб. 0 коп. - 250 коп. = 0 руб. 0 коп.\n", Run(() => Money.SubstractStatic(m, 250)));
+            Assert.True(m.Equals(new Money(0, 0)));
         }
 
         [Fact]
@@ -137,7 +142,7 @@ namespace Лабораторная_9
         {
             int money = Money.GetCount(), arrays = MoneyArray.GetCount();
             MoneyArray array = null;
-            Run(() => array = new MoneyArray(2), "4", "150", "1", "2");
+            Run(() => array = new MoneyArray(2), "4", "x", "150", "1", "2");
             new MoneyArray();
             Assert.Equal(arrays + 1, MoneyArray.GetCount());
             Assert.True(array[0].Equals(new Money(5, 50)));
