@@ -88,12 +88,12 @@ namespace Лабораторная_9
         {
             // The original values are kept only for the printed line, because m is changed in
             // place.
-            int K = m.Rub;
-            int Kt = m.Kop;
+            int rubBefore = m.Rub;
+            int kopBefore = m.Kop;
             m.kop = m.rub * 100 + m.kop - kopeks;
             m.Rub = m.kop / 100;
             m.Kop = m.kop % 100;
-            Console.WriteLine("{0} руб. {1} коп. - {2} коп. = {3} руб. {4} коп.", K, Kt, kopeks, m.Rub, Math.Abs(m.Kop));
+            Console.WriteLine("{0} руб. {1} коп. - {2} коп. = {3} руб. {4} коп.", rubBefore, kopBefore, kopeks, m.Rub, Math.Abs(m.Kop));
         }
         /// <summary>
         /// Changes and returns the same instance. If either part is zero, the whole value is reset
